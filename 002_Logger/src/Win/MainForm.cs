@@ -236,24 +236,24 @@ namespace Win
 				// During a firmware update, REQUEST sets the progress maximum to the chunk count
 				// and DATA advances the bar. COMPLETED and ERROR return LoggerState to NONE and
 				// re-enable the buttons.
-				case LoggerState.FW_UPDATE:
+				case LoggerState.FwUpdate:
 					switch (evArgs.State)
 					{
-						case UsbState.NONE:
+						case UsbState.None:
 							break;
-						case UsbState.REQUEST:
+						case UsbState.Start:
 							SetProgressValue(0);
 							SetProgressVisibility(true);
 							SetProgressMax((Int32)evArgs.MaxChunks);
 							SetActionInfoVisibility(true);
 							SetActionInfoText(Resources.UpdateRequest);
 							break;
-						case UsbState.DATA:
+						case UsbState.InProgress:
 							SetProgressValue((Int32)evArgs.ChunkNumber);
 							SetActionInfoText(Resources.UpdateInProgress);
 							break;
-						case UsbState.COMPLETED:
-							_usbCommands.LoggerState = LoggerState.NONE;
+						case UsbState.Completed:
+							_usbCommands.LoggerState = LoggerState.None;
 							SetProgressValue((Int32)evArgs.MaxChunks);
 							SetProgressVisibility(false);
 							SetActionInfoText(Resources.UpdateCompleted);
@@ -267,8 +267,8 @@ namespace Win
 							  MessageBox.Show(this, Resources.UpgradeFinished);
 						  }));
 							break;
-						case UsbState.ERROR:
-							_usbCommands.LoggerState = LoggerState.NONE;
+						case UsbState.Error:
+							_usbCommands.LoggerState = LoggerState.None;
 							SetProgressVisibility(false);
 							SetActionInfoText(Resources.UpdateError);
 							SetActionInfoVisibility(false);
@@ -282,21 +282,21 @@ namespace Win
 
 					break;
 
-				case LoggerState.DATA_DOWNLOAD:
+				case LoggerState.GetData:
 					switch (evArgs.State)
 					{
-						case UsbState.NONE:
+						case UsbState.None:
 							break;
-						case UsbState.REQUEST:
+						case UsbState.Start:
 							_usbDataInfo.DataSegmentMax = evArgs.MaxChunks;
 							break;
-						case UsbState.DATA:
+						case UsbState.InProgress:
 							break;
-						case UsbState.COMPLETED:
-							_usbCommands.LoggerState = LoggerState.NONE;
+						case UsbState.Completed:
+							_usbCommands.LoggerState = LoggerState.None;
 							break;
-						case UsbState.ERROR:
-							_usbCommands.LoggerState = LoggerState.NONE;
+						case UsbState.Error:
+							_usbCommands.LoggerState = LoggerState.None;
 							break;
 					}
 					// Every event's fields are copied, whatever its state, because
@@ -826,21 +826,21 @@ namespace Win
 			int errors = 0;
 			_usbCommands.InitDataDownload();
 			_usbDataInfo.ClearDataInfo(true);
-			_usbDataInfo.State = UsbState.REQUEST;
+			_usbDataInfo.State = UsbState.Start;
 			_usbCommands.GetLoggerDataAll();
 
-			while ((_usbDataInfo.State == UsbState.REQUEST) || (_usbDataInfo.State == UsbState.DATA))
+			while ((_usbDataInfo.State == UsbState.Start) || (_usbDataInfo.State == UsbState.InProgress))
 			{
 				switch (_usbDataInfo.State)
 				{
-					case UsbState.REQUEST:
+					case UsbState.Start:
 						// 'S' is the start reply carrying the segment count. A count below 1 means
 						// the logger holds no data, and the download ends with NoData.
 						if (_usbDataInfo.Command == Convert.ToByte('S'))
 						{
 							if (_usbDataInfo.DataSegmentMax < 1)
 							{
-								_usbDataInfo.State = UsbState.NONE;
+								_usbDataInfo.State = UsbState.None;
 								noData = true;
 								break;
 							}
@@ -852,12 +852,12 @@ namespace Win
 							// DoEvents lets the status strip repaint while this loop blocks the UI
 							// thread.
 							System.Windows.Forms.Application.DoEvents();
-							_usbDataInfo.State = UsbState.DATA;
+							_usbDataInfo.State = UsbState.InProgress;
 							_usbDataInfo.ClearDataInfo(false);
 						}
 						break;
 
-					case UsbState.DATA:
+					case UsbState.InProgress:
 						// Each request is sent once. A new GetLoggerDataNext goes out only after a
 						// chunk has passed the check and been saved, and GetLoggerDataAgain only
 						// after a chunk failed it.
@@ -891,13 +891,13 @@ namespace Win
 									// transfer is complete.
 									if (_usbDataInfo.DataSegmentCount == _usbDataInfo.DataSegmentMax)
 									{
-										_usbDataInfo.State = UsbState.COMPLETED;
+										_usbDataInfo.State = UsbState.Completed;
 										_usbCommands.SendLoggerDataCompleted();
 									}
 								}
 								else
 								{
-									_usbDataInfo.State = UsbState.ERROR;
+									_usbDataInfo.State = UsbState.Error;
 								}
 							}
 							else
@@ -916,11 +916,11 @@ namespace Win
 							_usbCommands.SendLoggerDataError();
 						}
 						break;
-					case UsbState.COMPLETED:
+					case UsbState.Completed:
 						break;
 				}
 			}
-			_usbCommands.LoggerState = LoggerState.NONE;
+			_usbCommands.LoggerState = LoggerState.None;
 			SetActionInfoText(String.Empty);
 			SetProgressVisibility(false);
 			SetActionInfoVisibility(false);
@@ -929,7 +929,7 @@ namespace Win
 			_usbCommands.DeinitDataDownload();
 			// Ok only if every segment arrived; noData is set only by an empty start reply;
 			// everything else is Error.
-			if (_usbDataInfo.State == UsbState.COMPLETED)
+			if (_usbDataInfo.State == UsbState.Completed)
 			{
 				result = DataDownloadResult.Ok;
 			}
@@ -995,10 +995,10 @@ namespace Win
 				StateInfo stateInfo;
 				String message;
 				stateInfo = _usbCommands.ClearParamsAll();
-				if (stateInfo == StateInfo.OK)
+				if (stateInfo == StateInfo.Ok)
 				{
 					stateInfo = _usbCommands.ResponseInfo(out message);
-					if (stateInfo != StateInfo.OK)
+					if (stateInfo != StateInfo.Ok)
 					{
 						MessageBox.Show(Resources.LoggerClearParamsError, Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return;
@@ -1015,14 +1015,14 @@ namespace Win
 				// sensors, and then the rain sensor setting, which refers to a polynom by its
 				// position in the list sent.
 				stateInfo = SendPolynoms(project, idLogger);
-				if (stateInfo != StateInfo.OK)
+				if (stateInfo != StateInfo.Ok)
 				{
 					MessageBox.Show(Resources.PolynomsSetError, Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
 
 				stateInfo = SendSensors(project, idLogger);
-				if (stateInfo != StateInfo.OK)
+				if (stateInfo != StateInfo.Ok)
 				{
 					MessageBox.Show(Resources.SensorsSetError, Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
@@ -1049,7 +1049,7 @@ namespace Win
 				// A failure here is reported but does not stop the sequence. Intervals are still
 				// sent afterwards, without their own success message.
 				stateInfo = _usbCommands.RainSensorSet(withRainSensor, polynomOrder);
-				if (stateInfo != StateInfo.OK)
+				if (stateInfo != StateInfo.Ok)
 				{
 					MessageBox.Show(Resources.RainSensorSetError, Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
@@ -1102,7 +1102,7 @@ namespace Win
 			if (MessageBox.Show(Resources.ResetLoggerQuest + Environment.NewLine + Resources.LoggerAllSettingsDeletedInfo, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				var stateInfo = _usbCommands.ClearParamsAll();
-				if (stateInfo == StateInfo.OK)
+				if (stateInfo == StateInfo.Ok)
 				{
 					ResponseInfoWithMessageBox();
 				}
@@ -1118,7 +1118,7 @@ namespace Win
 			if (MessageBox.Show(Resources.FlashClearQuest, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				var stateInfo = _usbCommands.ClearFlashDataAll();
-				if (stateInfo == StateInfo.OK)
+				if (stateInfo == StateInfo.Ok)
 				{
 					ResponseInfoWithMessageBox();
 				}
@@ -1133,7 +1133,7 @@ namespace Win
 		{
 
 			var stateInfo = _usbCommands.SetTime();
-			if (stateInfo == StateInfo.OK)
+			if (stateInfo == StateInfo.Ok)
 			{
 				ResponseInfoWithMessageBox();
 			}
@@ -1163,12 +1163,12 @@ namespace Win
 		private Char GetSensorAddress(Boolean silent)
 		{
 			var stateInfo = _usbCommands.SendAddressQuery();
-			if (stateInfo == StateInfo.OK)
+			if (stateInfo == StateInfo.Ok)
 			{
 				_usbCommands.Wait(500);
 				byte[] response = _usbCommands.ReadData(20, 2);
 				Logger.Usb.Utils.Utils.GetDataInfoStruct iStruct = default;
-				if (_usbCommands.ParseResponseData(response, ref iStruct) && iStruct.Data != null && iStruct.Data.Length > 0)
+				if (_usbCommands.ParseResponseData(response, out iStruct) && iStruct.Data != null && iStruct.Data.Length > 0)
 				{
 					Char addr = Convert.ToChar(iStruct.Data[0]);
 					if (Char.IsLetterOrDigit(addr))
@@ -1234,7 +1234,7 @@ namespace Win
 			// Each value must fit 0..65535, because Convert.ToUInt16 throws an OverflowException
 			// otherwise.
 			var stateInfo = _usbCommands.SendIntervals(Convert.ToUInt16(measTimeInterval), Convert.ToUInt16(edtSaveFlashInterval.Value), Convert.ToUInt16(edtSendLoraInterval.Value));
-			if (stateInfo == StateInfo.OK)
+			if (stateInfo == StateInfo.Ok)
 			{
 				if (infoMessage)
 				{
@@ -1617,11 +1617,11 @@ namespace Win
 				var stateInfo = _usbCommands.SendChangeAddressCommand(edtActualAddress.Text[0], edtNewAddress.Text[0]);
 				byte[] response;
 				Logger.Usb.Utils.Utils.GetDataInfoStruct iStruct = default;
-				if (stateInfo == StateInfo.OK)
+				if (stateInfo == StateInfo.Ok)
 				{
 					_usbCommands.Wait(500);
 					response = _usbCommands.ReadData(20, 2);
-					_usbCommands.ParseResponseData(response, ref iStruct);
+					_usbCommands.ParseResponseData(response, out iStruct);
 					if (iStruct.Data != null && iStruct.Data.Length > 0)
 					{
 						Char addr = Convert.ToChar(iStruct.Data[0]);
@@ -1828,7 +1828,7 @@ namespace Win
 							EnableButtons(false);
 							// LoggerState must be FW_UPDATE before the update starts, so incoming
 							// USB events are routed to the firmware branch of OnUsbData.
-							_usbCommands.LoggerState = LoggerState.FW_UPDATE;
+							_usbCommands.LoggerState = LoggerState.FwUpdate;
 							_usbCommands.FwUpdate();
 
 							_usbCommands.RunTaskReceive();
@@ -1854,11 +1854,11 @@ namespace Win
 
 			int maxBattmAmp = 10400;
 			var stateInfo = _usbCommands.SendSettingsQuery();
-			if (stateInfo == StateInfo.OK)
+			if (stateInfo == StateInfo.Ok)
 			{
 				_usbCommands.Wait(500);
 				response = _usbCommands.ReadData(20, 2);
-				if (_usbCommands.ParseResponseData(response, ref iStruct))
+				if (_usbCommands.ParseResponseData(response, out iStruct))
 				{
 					if (iStruct.Data != null && iStruct.Data.Length > 0)
 					{

@@ -1,10 +1,15 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Threading;
+using Framework.Win.Params;
 using log4net;
 using log4net.Config;
 using log4net.Repository;
+using Logger.Data;
+using Logger.Win.Params;
 
 namespace Logger.Win.Bootstrap
 {
@@ -76,6 +81,21 @@ namespace Logger.Win.Bootstrap
         /// </summary>
         private static void SetupConfig()
         {
+            SetupLanguage(new UnitOfWork(new LoggerDbContext()));
+        }
+
+        /// <summary>
+        /// Makes the stored language the UI culture, so that the windows made after it use it.
+        /// </summary>
+        public static void SetupLanguage(UnitOfWork unitOfWork)
+        {
+            AppParamController controller = new AppParamController(unitOfWork);
+            controller.LoadData();
+            string language = new AppParams(controller).Language;
+            if (!string.IsNullOrEmpty(language))
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
+            }
         }
 
         #endregion Public and private methods

@@ -1,7 +1,6 @@
 using Framework.Data;
 using Framework.Utils.Interface;
 using Framework.Win.Edit;
-using Framework.Win.Report;
 using Logger.Data;
 using Logger.Data.Entities;
 using System;

@@ -46,6 +46,7 @@ namespace Logger.Win.Init
             {
                 Directory.CreateDirectory(_appDataPath);
             }
+            _dbFile = Path.Combine(_appDataPath, "Logger.db");
 
             // Without an existing configuration folder, the data folder is used, so configuration
             // and data share one location.
