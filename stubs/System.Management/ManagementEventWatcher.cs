@@ -52,10 +52,19 @@ namespace System.Management
             _query = query;
         }
 
+        /// <summary>
+        /// Changes are counted from the entries present when the watcher starts.
+        /// </summary>
         public void Start()
         {
+            string folder = Environment.GetEnvironmentVariable("USB_DEVICES");
+            if (string.IsNullOrEmpty(folder))
+            {
+                folder = "/sys/bus/usb/devices";
+            }
+            HashSet<string> known = Entries(folder);
             _stop.Reset();
-            new Thread(Poll) { IsBackground = true }.Start();
+            new Thread(() => Poll(folder, known)) { IsBackground = true }.Start();
         }
 
         public void Stop()
@@ -63,15 +72,9 @@ namespace System.Management
             _stop.Set();
         }
 
-        private void Poll()
+        private void Poll(string folder, HashSet<string> known)
         {
-            string folder = Environment.GetEnvironmentVariable("USB_DEVICES");
-            if (string.IsNullOrEmpty(folder))
-            {
-                folder = "/sys/bus/usb/devices";
-            }
             bool creation = _query.EventClassName == "__InstanceCreationEvent";
-            HashSet<string> known = Entries(folder);
             while (!_stop.WaitOne(_query.WithinInterval))
             {
                 HashSet<string> now = Entries(folder);

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Framework.Utils.Crc;
 using Logger.Usb;
 using Logger.Usb.Dto;
@@ -160,6 +161,35 @@ namespace Logger.Tests
                 Environment.SetEnvironmentVariable("LOGGER_STUB_FIRMWARE", null);
                 File.Delete(imageFile);
                 File.Delete(written);
+            }
+        }
+    }
+
+    public class UsbDeviceDetectTests
+    {
+        [Fact]
+        public void PluggingAndUnplugging_RaiseTheirEvents()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("USB_DEVICES", folder);
+            var added = new ManualResetEventSlim();
+            var removed = new ManualResetEventSlim();
+            var detect = new UsbDeviceDetect();
+            detect.UsbAdded += (s, e) => added.Set();
+            detect.UsbRemoved += (s, e) => removed.Set();
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "1-1"), "");
+                Assert.True(added.Wait(8000));
+                Assert.False(removed.IsSet);
+                File.Delete(Path.Combine(folder, "1-1"));
+                Assert.True(removed.Wait(8000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("USB_DEVICES", null);
+                Directory.Delete(folder, true);
             }
         }
     }
