@@ -25,12 +25,12 @@ namespace Framework.Win.Params
 
         public string GetValue(int section, int name)
         {
-            return _params.FirstOrDefault(p => p.Section == section && p.Name == name)?.Value;
+            return Find(section, name)?.Value;
         }
 
         public void SetValue(int section, int name, string value)
         {
-            AppParam param = _params.FirstOrDefault(p => p.Section == section && p.Name == name);
+            AppParam param = Find(section, name);
             if (param == null)
             {
                 param = new AppParam { Section = section, Name = name };
@@ -38,6 +38,11 @@ namespace Framework.Win.Params
                 _unitOfWork.AppParam.Add(param);
             }
             param.Value = value;
+        }
+
+        private AppParam Find(int section, int name)
+        {
+            return _params.FirstOrDefault(p => p.Section == section && p.Name == name);
         }
 
         public void Save()
