@@ -26,7 +26,6 @@ namespace FTD2XX_NET
         private readonly object _lock = new object();
         private readonly List<byte> _rx = new List<byte>();
         private readonly List<byte> _input = new List<byte>();
-        private readonly List<byte[]> _settings = new List<byte[]>();
         private EventWaitHandle _rxEvent;
         private char _sensorAddress = Setting("LOGGER_STUB_SENSOR_ADDRESS", "0")[0];
 
@@ -149,24 +148,20 @@ namespace FTD2XX_NET
                     }
                     break;
                 case 0x10:
-                    Setting(command, payload, payload.Length >= 3 && payload.Length == 3 + 2 * payload[2]);
+                    Answer(command, payload.Length >= 3 && payload.Length == 3 + 2 * payload[2]);
                     break;
                 case 0x20:
-                    Setting(command, payload, payload.Length == 16);
+                    Answer(command, payload.Length == 16);
                     break;
                 case 0x30:
                 case 0x31:
-                    Setting(command, payload, payload.Length == 1);
+                    Answer(command, payload.Length == 1);
                     break;
                 case 0x40:
                 case 0x42:
-                    Setting(command, payload, payload.Length == 6);
+                    Answer(command, payload.Length == 6);
                     break;
                 case 0x45:
-                    if (payload.Length == 0)
-                    {
-                        _settings.Clear();
-                    }
                     Answer(command, payload.Length == 0);
                     break;
                 case 0x46:
@@ -202,18 +197,6 @@ namespace FTD2XX_NET
                     Reply(command, Encoding.ASCII.GetBytes("Unknown"));
                     break;
             }
-        }
-
-        private void Setting(byte command, byte[] payload, bool valid)
-        {
-            if (valid)
-            {
-                byte[] entry = new byte[payload.Length + 1];
-                entry[0] = command;
-                payload.CopyTo(entry, 1);
-                _settings.Add(entry);
-            }
-            Answer(command, valid);
         }
 
         private void Answer(byte command, bool ok)

@@ -233,8 +233,8 @@ namespace Win
 			UsbEventArgs evArgs = e as UsbEventArgs;
 			switch (_usbCommands.LoggerState)
 			{
-				// During a firmware update, REQUEST sets the progress maximum to the chunk count
-				// and DATA advances the bar. COMPLETED and ERROR return LoggerState to NONE and
+				// During a firmware update, Start sets the progress maximum to the chunk count
+				// and InProgress advances the bar. Completed and Error return LoggerState to None and
 				// re-enable the buttons.
 				case LoggerState.FwUpdate:
 					switch (evArgs.State)
@@ -813,7 +813,7 @@ namespace Win
 		}
 
 		/// <summary>
-		/// Polls on the UI thread until the state leaves REQUEST or DATA. Command, Data, Crc and
+		/// Polls on the UI thread until the state leaves Start or InProgress. Command, Data, Crc and
 		/// the segment numbers it reads are filled in by OnUsbData as USB events arrive.
 		/// </summary>
 		private DataDownloadResult GetLoggerFlashData()
@@ -910,10 +910,11 @@ namespace Win
 						}
 
 						// After more than three failed checks the logger is sent the error
-						// command.
+						// command and the download ends with Error.
 						if (errors > 3)
 						{
 							_usbCommands.SendLoggerDataError();
+							_usbDataInfo.State = UsbState.Error;
 						}
 						break;
 					case UsbState.Completed:
@@ -1723,7 +1724,7 @@ namespace Win
 			int bytes = 0;
 			// This filter must select the same parameters, in the same order, as the sensors sent
 			// to the logger in SendSensors, or the record layout will not match the data.
-			List<ParamSelected> pars = _unitOfWork.Parameter.Find(p => p.SensorSelected.IdLogger == idLogger && p.SensorSelected.Active == true && p.SensorSelected.RainSensor != 1 && p.Active == 1).ToList();
+			List<ParamSelected> pars = _unitOfWork.Parameter.Find(p => p.SensorSelected.IdLogger == idLogger && p.SensorSelected.Active == true && p.SensorSelected.RainSensor != 1 && p.Active == 1).OrderBy(p => p.IdSensorSelected).ThenBy(p => p.Id).ToList();
 			List<String> names = new List<string>();
 			foreach (ParamSelected param in pars)
 			{
@@ -1818,15 +1819,15 @@ namespace Win
 					if (MessageBox.Show(Resources.UpdateFirmwareQuest, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						_usbCommands.UpdateFwFile = fw.UpdateFile;
-						// Maximum is reset here; the real chunk count is set when the REQUEST
+						// Maximum is reset here; the real chunk count is set when the Start
 						// event arrives.
 						sbpProgress.Maximum = 0;
 						_usbCommands.InitUpdate();
 						if (_usbCommands.UsbInitialized && _usbCommands.UpdateInitialized)
 						{
-							// Buttons stay disabled until OnUsbData sees COMPLETED or ERROR.
+							// Buttons stay disabled until OnUsbData sees Completed or Error.
 							EnableButtons(false);
-							// LoggerState must be FW_UPDATE before the update starts, so incoming
+							// LoggerState must be FwUpdate before the update starts, so incoming
 							// USB events are routed to the firmware branch of OnUsbData.
 							_usbCommands.LoggerState = LoggerState.FwUpdate;
 							_usbCommands.FwUpdate();

@@ -35,7 +35,7 @@ namespace Logger.Utils
             {
                 Ident = sensor.Ident,
                 Address = sensor.Address,
-                Params = sensor.ParamSelected.Select(p => new ParamDto
+                Params = sensor.ParamSelected.OrderBy(p => p.Id).Select(p => new ParamDto
                 {
                     Polynom = GetPolynomOrderIndexById(p.IdPolynom),
                     StatFunc = p.StatFunc,
