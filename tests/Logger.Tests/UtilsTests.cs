@@ -46,19 +46,21 @@ namespace Logger.Tests
         }
 
         [Fact]
-        public void ProjectEntToDto_RefersToPolynomsByTheirOrder()
+        public void ProjectEntToDto_RefersToPolynomsByTheirOrder_AndSendsParametersInIdOrder()
         {
             var project = new ProjectEntToDto { Polynomy = new List<Polynom> { new Polynom { Id = 4 }, new Polynom { Id = 9, A2 = 2.5f } } };
             var sensor = new SensorSelected { Ident = 7, Address = "3" };
-            sensor.ParamSelected.Add(new ParamSelected { IdPolynom = 9, StatFunc = 5, Active = 1, Send = 1 });
-            sensor.ParamSelected.Add(new ParamSelected { IdPolynom = 4, StatFunc = 8, Active = 0, Send = 0 });
+            // Added out of Id order, as after a parameter was deleted and another added: the CSV
+            // headers follow the Id order, so the logger must get the values in it too.
+            sensor.ParamSelected.Add(new ParamSelected { Id = 6, IdPolynom = 9, StatFunc = 5, Active = 1, Send = 1 });
+            sensor.ParamSelected.Add(new ParamSelected { Id = 2, IdPolynom = 4, StatFunc = 8, Active = 0, Send = 0 });
 
             Assert.Equal(-1, project.GetPolynomOrderIndexById(5));
             Assert.Equal(2.5f, project.GetPolynomDto(project.Polynomy[1]).A2);
             SensorDto dto = project.GetSensorDto(sensor);
             Assert.Equal(7, dto.Ident);
             Assert.Equal("3", dto.Address);
-            Assert.Equal(new[] { "1 5 1 1", "0 8 0 0" }, dto.Params.Select(p => $"{p.Polynom} {p.StatFunc} {p.Active} {p.Send}"));
+            Assert.Equal(new[] { "0 8 0 0", "1 5 1 1" }, dto.Params.Select(p => $"{p.Polynom} {p.StatFunc} {p.Active} {p.Send}"));
         }
 
         [Fact]
