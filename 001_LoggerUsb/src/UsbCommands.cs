@@ -189,8 +189,9 @@ namespace Logger.Usb
                 _receivedDataQueue = usbData;
             }
             startIndex = FindPatternInArray(_receivedDataQueue, MessageBuilder.Header);
-            // Needs at least the 5 header bytes plus one more before the length is read.
-            if (startIndex > -1 && _receivedDataQueue.Length > startIndex + 5)
+            // Needs the 5 header bytes before the length is read; a frame with no payload is
+            // complete with them.
+            if (startIndex > -1 && _receivedDataQueue.Length >= startIndex + 5)
             {
                 length = _receivedDataQueue[startIndex + 2] << 8;
                 length |= _receivedDataQueue[startIndex + 3];
@@ -901,7 +902,14 @@ namespace Logger.Usb
             var data = new byte[0];
             var message = this._messageBuilder.Build(command, data);
 
-            _usbManager.WriteData(message);
+            try
+            {
+                _usbManager.WriteData(message);
+            }
+            catch
+            {
+                return StateInfo.Error;
+            }
             return StateInfo.Ok;
         }
 

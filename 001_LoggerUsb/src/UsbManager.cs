@@ -121,12 +121,14 @@ namespace Logger.Usb
         }
 
         /// <summary>
-        /// Starts ReceiveLoop on a pool thread; each call replaces the previous token source.
+        /// Starts ReceiveLoop on a pool thread; each call replaces the previous token source, and
+        /// each loop keeps the token it was started with.
         /// </summary>
         public void RunTaskReceive()
         {
             _cancelTask = new CancellationTokenSource();
-            var task = Task.Run(() => ReceiveLoop(), _cancelTask.Token);
+            CancellationToken token = _cancelTask.Token;
+            var task = Task.Run(() => ReceiveLoop(token), token);
         }
 
         public void CancelTaskReceive()
@@ -137,6 +139,7 @@ namespace Logger.Usb
                 // more data arrives.
                 _cancelTask.Cancel(true);
                 _cancelTask.Dispose();
+                _cancelTask = null;
             }
         }
 
@@ -275,12 +278,12 @@ namespace Logger.Usb
         /// Blocks on the driver's RX-character event and drains the buffer each time it is
         /// signalled; events are raised on this background thread.
         /// </summary>
-        private void ReceiveLoop()
+        private void ReceiveLoop(CancellationToken token)
         {
             var autoResetEvent = new AutoResetEvent(false);
             _ftdiDevice.SetEventNotification(FTDI.FT_EVENTS.FT_EVENT_RXCHAR, autoResetEvent);
 
-            while (!_cancelTask.IsCancellationRequested)
+            while (!token.IsCancellationRequested)
             {
                 autoResetEvent.WaitOne();
                 ReadAvailable();

@@ -1,6 +1,6 @@
 // Stand-in for the SDI-12 logger on the far side of the FTDI chip (see FTDI.cs). It answers the
 // frames UsbCommands sends (0x5A 0xA5, 16-bit big-endian length, command byte, payload) with frames
-// of the same form, each with at least one payload byte. Environment variables:
+// of the same form; the firmware update's requests carry no payload. Environment variables:
 //   LOGGER_STUB_DEVICE          plugged in while this file exists (always when unset)
 //   LOGGER_STUB_FLASH           file whose bytes are the logger's data flash (none: empty)
 //   LOGGER_STUB_FIRMWARE        file that a finished firmware update writes its image to
@@ -144,7 +144,7 @@ namespace FTD2XX_NET
                     {
                         _blockCount = (payload[4] << 8) | payload[5];
                         _nextBlock = 1;
-                        Reply(0x02, new byte[1]);
+                        Reply(0x02, new byte[0]);
                     }
                     break;
                 case 0x10:
@@ -191,7 +191,7 @@ namespace FTD2XX_NET
                 case 0xFA:
                     _updating = true;
                     _image = new MemoryStream();
-                    Reply(0x01, new byte[1]);
+                    Reply(0x01, new byte[0]);
                     break;
                 default:
                     Reply(command, Encoding.ASCII.GetBytes("Unknown"));
@@ -266,20 +266,20 @@ namespace FTD2XX_NET
         {
             if (payload.Length < 6)
             {
-                Reply(0x03, new byte[1]);
+                Reply(0x03, new byte[0]);
                 return;
             }
             uint crc = (uint)((payload[0] << 24) | (payload[1] << 16) | (payload[2] << 8) | payload[3]);
             int block = (payload[4] << 8) | payload[5];
             if (block != _nextBlock || crc != Crc32(payload, 6, payload.Length - 6))
             {
-                Reply(0x03, new byte[1]);
+                Reply(0x03, new byte[0]);
                 return;
             }
             _image.Write(payload, 6, payload.Length - 6);
             if (_nextBlock++ < _blockCount)
             {
-                Reply(0x02, new byte[1]);
+                Reply(0x02, new byte[0]);
                 return;
             }
             _updating = false;
@@ -288,7 +288,7 @@ namespace FTD2XX_NET
             {
                 File.WriteAllBytes(file, _image.ToArray());
             }
-            Reply(0x05, new byte[1]);
+            Reply(0x05, new byte[0]);
         }
 
         private void Reply(byte command, byte[] payload)

@@ -42,12 +42,16 @@ namespace Logger.Tests
         }
 
         [Fact]
-        public void ParseDataSaveToQueue_JoinsAFrameSplitAcrossTwoReads()
+        public void ParseDataSaveToQueue_JoinsAFrameSplitAcrossTwoReads_AndTakesAFrameWithNoPayload()
         {
             Assert.False(_usb.ParseDataSaveToQueue(new byte[] { 0x5A, 0xA5, 0x00, 0x03, 0x51, 0x0A }, out _));
             Assert.True(_usb.ParseDataSaveToQueue(new byte[] { 0x0B, 0x0C }, out GetDataInfoStruct info));
             Assert.Equal(0x51, info.Command);
             Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, info.Data);
+
+            Assert.True(_usb.ParseDataSaveToQueue(new byte[] { 0x5A, 0xA5, 0x00, 0x00, 0x05 }, out info));
+            Assert.Equal(0x05, info.Command);
+            Assert.Empty(info.Data);
         }
 
         [Fact]
@@ -60,6 +64,17 @@ namespace Logger.Tests
             Assert.Equal(StateInfo.Ok, _usb.SetTime());
             Assert.Equal(StateInfo.Ok, _usb.ResponseInfo(out string message));
             Assert.Contains("úspěšně", message);
+
+            // A logger unplugged before the user's click: the command fails, it does not throw.
+            Environment.SetEnvironmentVariable("LOGGER_STUB_DEVICE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+            try
+            {
+                Assert.Equal(StateInfo.Error, _usb.ClearParamsAll());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LOGGER_STUB_DEVICE", null);
+            }
         }
 
         [Fact]
@@ -117,7 +132,11 @@ namespace Logger.Tests
                     check.DataSegmentCount++;
                     received.AddRange(chunk.Data);
                 }
-                _usb.SendLoggerDataCompleted();
+                // A request past the last chunk is answered with the error command, which ends the
+                // download; DeinitDataDownload then cancels the receive task once more.
+                _usb.GetLoggerDataNext();
+                Assert.True(events.TryTake(out UsbEventArgs end, 5000));
+                Assert.Equal(UsbState.Error, end.State);
                 _usb.DeinitDataDownload();
             }
             finally
