@@ -29,6 +29,12 @@ namespace Win
 	{
 		private const int _TIMER_INTERVAL = 2000;
 		/// <summary>
+		/// A download ends with an error when the logger sends nothing for this long (ms); after
+		/// the shorter pause time without a reply, the waiting loop sleeps between its checks.
+		/// </summary>
+		private const int _DATA_REPLY_TIMEOUT = 10000;
+		private const int _DATA_REPLY_PAUSE = 100;
+		/// <summary>
 		/// Each stored record starts with 6 time bytes; a rain counter adds 4 bytes.
 		/// </summary>
 		private const int _TIME_BYTES_COUNT = 6;
@@ -115,7 +121,8 @@ namespace Win
 		}
 
 		/// <summary>
-		/// Startup errors are only logged. The form still opens.
+		/// A startup error is logged and shown, and the program ends: the window cannot work
+		/// without its database.
 		/// </summary>
 		private void Init()
 		{
@@ -128,6 +135,8 @@ namespace Win
 			catch (Exception ex)
 			{
 				if (log.IsErrorEnabled) log.Error(ex.Message);
+				MessageBox.Show(ex.Message, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Environment.Exit(1);
 			}
 		}
 
@@ -543,7 +552,7 @@ namespace Win
 			{
 				int selectedrowindex = grdSensors.SelectedCells[0].RowIndex;
 				DataGridViewRow selectedRow = grdSensors.Rows[selectedrowindex];
-				id = Convert.ToInt16(selectedRow.Cells["Id"].Value);
+				id = Convert.ToInt32(selectedRow.Cells["Id"].Value);
 			}
 			RefreshParamData(id);
 		}
@@ -824,6 +833,7 @@ namespace Win
 			Boolean againQuest = false;
 			bool noData = false;
 			int errors = 0;
+			DateTime lastReply = DateTime.Now;
 			_usbCommands.InitDataDownload();
 			_usbDataInfo.ClearDataInfo(true);
 			_usbDataInfo.State = UsbState.Start;
@@ -831,6 +841,18 @@ namespace Win
 
 			while ((_usbDataInfo.State == UsbState.Start) || (_usbDataInfo.State == UsbState.InProgress))
 			{
+				// A logger that stops answering, or is unplugged, ends the download with Error; while
+				// it is silent, the loop pauses instead of taking the whole CPU.
+				double silence = DateTime.Now.Subtract(lastReply).TotalMilliseconds;
+				if (silence > _DATA_REPLY_TIMEOUT)
+				{
+					_usbDataInfo.State = UsbState.Error;
+					break;
+				}
+				if (silence > _DATA_REPLY_PAUSE)
+				{
+					System.Threading.Thread.Sleep(_DATA_REPLY_PAUSE);
+				}
 				switch (_usbDataInfo.State)
 				{
 					case UsbState.Start:
@@ -838,6 +860,7 @@ namespace Win
 						// the logger holds no data, and the download ends with NoData.
 						if (_usbDataInfo.Command == Convert.ToByte('S'))
 						{
+							lastReply = DateTime.Now;
 							if (_usbDataInfo.DataSegmentMax < 1)
 							{
 								_usbDataInfo.State = UsbState.None;
@@ -874,6 +897,7 @@ namespace Win
 						//Otestuj data, zda jsou spravne
 						if (_usbDataInfo.Command == Convert.ToByte('Q'))
 						{
+							lastReply = DateTime.Now;
 							SetProgressValue(_usbDataInfo.DataSegment);
 							SetActionInfoText(Resources.DownloadDataInProgress);
 							Application.DoEvents();
@@ -948,12 +972,20 @@ namespace Win
 
 		/// <summary>
 		/// Appends the chunk as uppercase hex with no separators. Example: bytes 0x0A, 0xFF are
-		/// written as "0AFF". File errors propagate to the caller.
+		/// written as "0AFF". A file error gives false.
 		/// </summary>
 		private bool SaveDataToFile(byte[] data, int dataCount)
 		{
 			string hex = BitConverter.ToString(data).Replace("-", "");
-			File.AppendAllText(_rawDataPath, hex);
+			try
+			{
+				File.AppendAllText(_rawDataPath, hex);
+			}
+			catch (Exception ex)
+			{
+				log.Error(ex);
+				return false;
+			}
 			return true;
 		}
 
@@ -1263,6 +1295,7 @@ namespace Win
 			}
 			catch
 			{
+				MessageBox.Show(Resources.ErrorData, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -1389,7 +1422,7 @@ namespace Win
 
 		private void btnLoggerDelete_Click(object sender, EventArgs e)
 		{
-			if (MessageBox.Show(Resources.LoggerDeleteQuest, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			if (cmbDataLogger.SelectedIndex > -1 && MessageBox.Show(Resources.LoggerDeleteQuest, Resources.QuestionTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				DataLogger entity = (DataLogger)cmbDataLogger.SelectedItem;
 				DataLogger logger = _unitOfWork.DataLogger.GetById(entity.Id);
@@ -1436,8 +1469,8 @@ namespace Win
 					int idLogger = 0;
 					int selectedrowindex = grdSensors.SelectedCells[0].RowIndex;
 					DataGridViewRow selectedRow = grdSensors.Rows[selectedrowindex];
-					id = Convert.ToInt16(selectedRow.Cells["Id"].Value);
-					idLogger = Convert.ToInt16(selectedRow.Cells["IdLogger"].Value);
+					id = Convert.ToInt32(selectedRow.Cells["Id"].Value);
+					idLogger = Convert.ToInt32(selectedRow.Cells["IdLogger"].Value);
 					SensorSelected sensor = _unitOfWork.Sensor.GetById(id);
 					try
 					{
@@ -1468,8 +1501,8 @@ namespace Win
 					int idSensor = 0;
 					int selectedrowindex = grdParams.SelectedCells[0].RowIndex;
 					DataGridViewRow selectedRow = grdParams.Rows[selectedrowindex];
-					id = Convert.ToInt16(selectedRow.Cells["Id"].Value);
-					idSensor = Convert.ToInt16(selectedRow.Cells["IdSensorSelected"].Value);
+					id = Convert.ToInt32(selectedRow.Cells["Id"].Value);
+					idSensor = Convert.ToInt32(selectedRow.Cells["IdSensorSelected"].Value);
 					ParamSelected param = _unitOfWork.Parameter.GetById(id);
 					try
 					{
@@ -1550,8 +1583,8 @@ namespace Win
 					int idLogger = 0;
 					int selectedrowindex = grdPolynoms.SelectedCells[0].RowIndex;
 					DataGridViewRow selectedRow = grdPolynoms.Rows[selectedrowindex];
-					id = Convert.ToInt16(selectedRow.Cells["Id"].Value);
-					idLogger = Convert.ToInt16(selectedRow.Cells["IdLogger"].Value);
+					id = Convert.ToInt32(selectedRow.Cells["Id"].Value);
+					idLogger = Convert.ToInt32(selectedRow.Cells["IdLogger"].Value);
 					Polynom polynom = _unitOfWork.Polynom.GetById(id);
 					// A polynom referenced by any parameter cannot be deleted. This check runs
 					// before Remove.
@@ -1679,8 +1712,8 @@ namespace Win
 			{
 				ConvertDataToCsv convertFile = new ConvertDataToCsv(_exportPath, bytes, rainSensor, headers);
 
-				// Errors from the conversion are only logged. The finally block always clears the
-				// status text.
+				// Errors from the conversion are logged and reported. The finally block always
+				// clears the status text.
 				try
 				{
 					convertFile.Convert();
@@ -1698,6 +1731,7 @@ namespace Win
 				catch (Exception ex)
 				{
 					log.Error(ex);
+					MessageBox.Show(string.Format(Resources.FileNotCreated, _exportPath), Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 			finally

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Framework.Win.Params;
 using log4net;
 using log4net.Config;
@@ -52,6 +53,7 @@ namespace Logger.Win.Bootstrap
                 {
                     sb.AppendLine(obj.ToString());
                 }
+                MessageBox.Show(sb.ToString(), Properties.Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -81,7 +83,16 @@ namespace Logger.Win.Bootstrap
         /// </summary>
         private static void SetupConfig()
         {
-            SetupLanguage(new UnitOfWork(new LoggerDbContext()));
+            // A database that cannot be read leaves the default language; the main window
+            // reports the error.
+            try
+            {
+                SetupLanguage(new UnitOfWork(new LoggerDbContext()));
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+            }
         }
 
         /// <summary>

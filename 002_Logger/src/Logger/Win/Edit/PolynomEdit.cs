@@ -114,6 +114,11 @@ namespace Logger.Win.Edit
 				_errors.Add(Logger.Win.Properties.Resources.EnterPolynomCoefficient);
 
 			}
+			// A coefficient that is entered must be a number in the current culture.
+			if (new[] { edtPolynomA0, edtPolynomA1, edtPolynomA2, edtPolynomA3 }.Any(p => !string.IsNullOrEmpty(p.Text) && !double.TryParse(p.Text, out _)))
+			{
+				_errors.Add(Logger.Win.Properties.Resources.PolynomCoefficientNotNumber);
+			}
 
 			if (_errors.Count() > 0)
 			{

@@ -116,7 +116,8 @@ namespace Logger.Win.Edit
             // Cleared on each run so messages from an earlier attempt do not pile up.
             _errors.Clear();
 
-            if (String.IsNullOrEmpty(edtIdent.Text))
+            // An identification that is empty or no whole number is not taken.
+            if (!Int32.TryParse(edtIdent.Text, out _))
             {
                 _errors.Add(Properties.Resources.EnterSensorIdentification);
             }
