@@ -750,6 +750,7 @@ namespace Win
 			if (cmbDataLogger.SelectedIndex < 0)
 			{
 				MessageBox.Show(Resources.SelectLoggerDataDownload, Resources.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				saveFileDialog.Dispose();
 				return;
 			}
 			saveFileDialog.Filter = Resources.CsvFileFilter;
@@ -757,6 +758,7 @@ namespace Win
 
 			if (saveFileDialog.ShowDialog() != DialogResult.OK || String.IsNullOrEmpty(saveFileDialog.FileName))
 			{
+				saveFileDialog.Dispose();
 				return;
 			}
 			if (String.IsNullOrEmpty(saveFileDialog.FileName))
@@ -764,6 +766,7 @@ namespace Win
 				return;
 			}
 			_exportPath = saveFileDialog.FileName;
+			saveFileDialog.Dispose();
 			// Raw chunks go to a file with the same name and a .data extension next to the CSV.
 			_rawDataPath = Path.ChangeExtension(_exportPath, "data");
 			// Both files are deleted first because SaveDataToFile appends. Leftovers from an
