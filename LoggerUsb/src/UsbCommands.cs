@@ -151,9 +151,7 @@ namespace Logger.Usb
                 bCompare = true;
                 for (z = 0; z < patternLength; z++)
                 {
-                    int a = haystack[i + z];
-                    byte b = pattern[z];
-                    if (a == b)
+                    if (haystack[i + z] == pattern[z])
                         continue;
                     bCompare = false;
                     break;
@@ -191,18 +189,18 @@ namespace Logger.Usb
             startIndex = FindPatternInArray(_receivedDataQueue, MessageBuilder.Header);
             // Needs the 5 header bytes before the length is read; a frame with no payload is
             // complete with them.
-            if (startIndex > -1 && _receivedDataQueue.Length >= startIndex + 5)
+            if (startIndex > -1 && _receivedDataQueue.Length >= startIndex + MessageBuilder.UsbCommandLoggerHeaderLength)
             {
                 length = _receivedDataQueue[startIndex + 2] << 8;
                 length |= _receivedDataQueue[startIndex + 3];
                 // A frame is complete once 5 header bytes plus the declared length are buffered,
                 // e.g. start 0 with length 2 needs 7 bytes.
-                if (_receivedDataQueue.Length >= startIndex + length + 5) // message complete
+                if (_receivedDataQueue.Length >= startIndex + length + MessageBuilder.UsbCommandLoggerHeaderLength) // message complete
                 {
                     info.Command = _receivedDataQueue[startIndex + 4];
                     info.DataLength = length;
                     Array.Resize(ref info.Data, length);
-                    Array.Copy(_receivedDataQueue, startIndex + 5, info.Data, 0, length);
+                    Array.Copy(_receivedDataQueue, startIndex + MessageBuilder.UsbCommandLoggerHeaderLength, info.Data, 0, length);
                     dataInfoStruct = info;
                     System.Array.Resize(ref _receivedDataQueue, 0);
                     return true;
@@ -229,18 +227,18 @@ namespace Logger.Usb
             // find a message start
             startIndex = FindPatternInArray(usbData, MessageBuilder.Header);
 
-            if (startIndex > -1 && usbData.Length >= startIndex + 5)
+            if (startIndex > -1 && usbData.Length >= startIndex + MessageBuilder.UsbCommandLoggerHeaderLength)
             {
                 length = usbData[startIndex + 2] << 8;
                 length |= usbData[startIndex + 3];
-                int available = usbData.Length - startIndex - 5;
+                int available = usbData.Length - startIndex - MessageBuilder.UsbCommandLoggerHeaderLength;
                 if (available >= length || usbData.Length > 20) // message complete | error
                 {
                     int copyLength = Math.Min(length, available);
                     info.Command = usbData[startIndex + 4];
                     info.DataLength = copyLength;
                     Array.Resize(ref info.Data, copyLength);
-                    Array.Copy(usbData, startIndex + 5, info.Data, 0, copyLength);
+                    Array.Copy(usbData, startIndex + MessageBuilder.UsbCommandLoggerHeaderLength, info.Data, 0, copyLength);
                     dataInfoStruct = info;
                     // This only clears the local reference; the caller's array is unchanged.
                     Array.Resize(ref usbData, 0);
@@ -264,12 +262,12 @@ namespace Logger.Usb
         {
             Utils.Utils.GetDataInfoStruct info;
             var state = UsbState.None;
-            if (((EventArgs)e as UsbEventArgs).Data == null)
+            if ((e as UsbEventArgs).Data == null)
                 return;
             switch (_loggerState)
             {
                 case LoggerState.FwUpdate:
-                    if (ParseDataSaveToQueue(((EventArgs)e as UsbEventArgs).Data, out info))
+                    if (ParseDataSaveToQueue((e as UsbEventArgs).Data, out info))
                     {
                         switch (info.Command)
                         {
@@ -310,12 +308,12 @@ namespace Logger.Usb
                                 break;
                         }
 
-                        OnUsbData(new UsbEventArgs() { Data = ((EventArgs)e as UsbEventArgs).Data, InfoStruct = info, ChunkNumber = _chunkCount, MaxChunks = _chunkCountFull, State = state });
+                        OnUsbData(new UsbEventArgs() { Data = (e as UsbEventArgs).Data, InfoStruct = info, ChunkNumber = _chunkCount, MaxChunks = _chunkCountFull, State = state });
                     }
                     break;
 
                 case LoggerState.GetData:
-                    if (ParseDataSaveToQueue(((EventArgs)e as UsbEventArgs).Data, out info))
+                    if (ParseDataSaveToQueue((e as UsbEventArgs).Data, out info))
                     {
                         uint crc;
                         // This runs for every command and sets _chunkNumberReceived, which the
@@ -371,8 +369,8 @@ namespace Logger.Usb
 
             // download data CRC
             crc= (((uint)dataInfoStruct.Data[0]) << 24);
-            crc = (uint)(crc | ((uint)dataInfoStruct.Data[1]) << 16);
-            crc = (uint)(crc | ((uint)dataInfoStruct.Data[2]) << 8);
+            crc = crc | ((uint)dataInfoStruct.Data[1]) << 16;
+            crc = crc | ((uint)dataInfoStruct.Data[2]) << 8;
             crc =crc| dataInfoStruct.Data[3];
 
             // chunk number
@@ -431,8 +429,7 @@ namespace Logger.Usb
 
         private byte[] SerializeFwInfo()
         {
-            byte[] rc = null;
-            return rc;
+            return null;
         }
 
         /// <summary>
@@ -740,8 +737,7 @@ namespace Logger.Usb
 
         private byte ConvertParam(ParamDto param)
         {
-            byte rc = 0x11;
-            return rc;
+            return 0x11;
         }
 
         /// <summary>

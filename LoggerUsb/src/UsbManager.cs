@@ -237,9 +237,9 @@ namespace Logger.Usb
                 {
                     // May be an empty array when nothing arrived before the limit.
                     byte[] readData = new byte[numRead];
-                    uint numReadved = 0;
+                    uint numBytesRead = 0;
 
-                    _ftdiStatus = _ftdiDevice.Read(readData, numRead, ref numReadved);
+                    _ftdiStatus = _ftdiDevice.Read(readData, numRead, ref numBytesRead);
                     if (_ftdiStatus != FTDI.FT_STATUS.FT_OK)
                     {
                         throw new Exception("Failed to read data.");
@@ -310,10 +310,10 @@ namespace Logger.Usb
                 log.Warn("Read bytes not same count as bytes available.");
             }
 
-            DoSomething(bytes);
+            HandleReceivedBytes(bytes);
         }
 
-        private void DoSomething(byte[] bytes)
+        private void HandleReceivedBytes(byte[] bytes)
         {
             // Logs every received chunk as hex at Info level before handing it to subscribers.
             log.Info("Bytes" + BitConverter.ToString(bytes));
