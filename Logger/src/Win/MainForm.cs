@@ -253,17 +253,17 @@ namespace Win
 						case UsbState.Start:
 							SetProgressValue(0);
 							SetProgressVisibility(true);
-							SetProgressMax((Int32)evArgs.MaxChunks);
+							SetProgressMax(evArgs.MaxChunks);
 							SetActionInfoVisibility(true);
 							SetActionInfoText(Resources.UpdateRequest);
 							break;
 						case UsbState.InProgress:
-							SetProgressValue((Int32)evArgs.ChunkNumber);
+							SetProgressValue(evArgs.ChunkNumber);
 							SetActionInfoText(Resources.UpdateInProgress);
 							break;
 						case UsbState.Completed:
 							_usbCommands.LoggerState = LoggerState.None;
-							SetProgressValue((Int32)evArgs.MaxChunks);
+							SetProgressValue(evArgs.MaxChunks);
 							SetProgressVisibility(false);
 							SetActionInfoText(Resources.UpdateCompleted);
 							SetActionInfoVisibility(false);
@@ -938,7 +938,7 @@ namespace Win
 
 						// After more than three failed checks the logger is sent the error
 						// command and the download ends with Error.
-						if (errors > 3)
+						if (errors > UsbCommands._MAX_USB_DATA_ERRORS)
 						{
 							_usbCommands.SendLoggerDataError();
 							_usbDataInfo.State = UsbState.Error;
@@ -1367,8 +1367,8 @@ namespace Win
 					UInt16 st = Convert.ToUInt16(edtSaveFlashInterval.Value);
 					// Example: 15 min with save interval 4 shows 60 minutes; 120 min with save
 					// interval 3 shows 6 hours.
-					int int2 = st * interval;
-					labSaveFlashInterval.Text = int2.ToString() + (cmbMeasureInterval.Text.Contains("min") ? Resources.Minutes : Resources.Hours);
+					int savePeriod = st * interval;
+					labSaveFlashInterval.Text = savePeriod.ToString() + (cmbMeasureInterval.Text.Contains("min") ? Resources.Minutes : Resources.Hours);
 					labSaveFlashInterval.Visible = true;
 				}
 				catch
@@ -1886,7 +1886,7 @@ namespace Win
 			byte[] response;
 			byte[] firmwareVer = null;
 			int value;
-			double malog;
+			double voltage;
 			int battery;
 			Logger.Usb.Utils.Utils.GetDataInfoStruct iStruct = default;
 
@@ -1912,7 +1912,7 @@ namespace Win
 						{
 							amp = maxBattmAmp;
 						}
-						battery = (int)Math.Floor(100.0 - (double)amp / (double)maxBattmAmp * 100);
+						battery = (int)Math.Floor(100.0 - amp / maxBattmAmp * 100);
 						// Bytes 2 and 3 form the big-endian voltage reading, scaled so that 65535
 						// equals 23.6 V. Example: 32768 shows as 11.80 V.
 						value = iStruct.Data[2] << 8;
@@ -1924,9 +1924,9 @@ namespace Win
 							firmwareVer = new byte[iStruct.Data.Length - 4];
 							Array.Copy(iStruct.Data, 4, firmwareVer, 0, firmwareVer.Length);
 						}
-						malog = 23.6 * value / 65535;
+						voltage = 23.6 * value / 65535;
 						labBattery.Text = string.Format("{0} mAh ({1}%)", amp, battery);
-						labVolt.Text = malog.ToString("N2") + " V";
+						labVolt.Text = voltage.ToString("N2") + " V";
 						if (firmwareVer != null)
 						{
 							labVerze.Text = Encoding.Default.GetString(firmwareVer);

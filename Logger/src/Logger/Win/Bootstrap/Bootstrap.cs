@@ -37,10 +37,9 @@ namespace Logger.Win.Bootstrap
                 return;
             }
 
-            string configFileName = configFile;
             // ConfigureAndWatch also reloads the setup when the file changes while the program
             // runs.
-            XmlConfigurator.ConfigureAndWatch(new FileInfo(configFileName));
+            XmlConfigurator.ConfigureAndWatch(new FileInfo(configFile));
 
             ILoggerRepository repository = LogManager.GetRepository();
 
